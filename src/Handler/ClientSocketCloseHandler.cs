@@ -1,0 +1,4 @@
+namespace OnlineRpg.Handler
+{
+	public delegate void ClientSocketCloseHandler(object sender, ClientSocketCloseEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace OnlineRpg.Handler
+{
+	public delegate void DisplayMessageHandler(object sender, DisplayMessageEventArgs e);
+}
