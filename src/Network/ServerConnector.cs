@@ -103,7 +103,6 @@ namespace OnlineRpg.Network
 				try
 				{
 					ServerConnectorClient serverConnectorClient = new ServerConnectorClient(this,tcpClient);
-					serverConnectorClient.StartListening();
 				
 					lock(clients.SyncRoot)
 					{
@@ -116,6 +115,7 @@ namespace OnlineRpg.Network
 							ExceptionBox.Show(ex);
 						}
 					}
+					serverConnectorClient.StartListening();
 				}
 				catch(Exception ex)
 				{
