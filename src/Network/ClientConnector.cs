@@ -18,7 +18,6 @@ namespace OnlineRpg.Network
 
 		private TcpClient tcpClient;
 		private NetworkStream networkStream;
-		private Thread thread;
 
 		private volatile bool connected;
 
@@ -53,7 +52,7 @@ namespace OnlineRpg.Network
 			this.displayMessageHandler = displayMessageHandler;
 			connected = true;
 
-			thread = new Thread(new ThreadStart(Listen));
+			Thread thread = new Thread(new ThreadStart(Listen));
 			thread.IsBackground = true;
 			thread.Start();
 
