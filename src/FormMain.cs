@@ -1228,12 +1228,18 @@ namespace OnlineRpg
 				OnlineRpg.BattleField.Figure.FigureChip fc = this.battleFieldControler.GetFigureByMousePointer(point);
 				if (fc != null)
 				{
+					string figures = this.battleFieldControler.GetFigureCsvString();
 					this.battleFieldControler.RemoveFigureByMousePointer(point);
 					this.PanelBattleFieldFigureUpdate();
 					// The figure is taken off the field before the drag starts, so the drop
 					// validation and the drop itself see an empty source cell. DoDragDrop blocks
 					// until the drag ends, and panelBattleField_DragDrop places the chip again.
-					this.panelBattleField.DoDragDrop(fc.GetLeftTopFigureChip(), DragDropEffects.All);
+					// A drag that ends with no drop puts the figures back as they were.
+					if (this.panelBattleField.DoDragDrop(fc.GetLeftTopFigureChip(), DragDropEffects.All) == DragDropEffects.None)
+					{
+						this.battleFieldControler.ReadFigureCsvString(figures);
+						this.PanelBattleFieldFigureUpdate();
+					}
 				}
 			}
 			else if (e.Button == MouseButtons.Right && this.SelectedBackground != null)
@@ -1384,9 +1390,22 @@ namespace OnlineRpg
 			if (this.openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				System.IO.StreamReader sr = new StreamReader(this.openFileDialog.FileName, false);
-				// Only the first line is read, matching the one-line format written by Save Map.
-				this.battleFieldControler.ReadBackgroundCsvString(sr.ReadLine());
-				sr.Close();
+				string backgrounds = this.battleFieldControler.GetBackgroundCsvString();
+				try
+				{
+					// Only the first line is read, matching the one-line format written by Save Map.
+					this.battleFieldControler.ReadBackgroundCsvString(sr.ReadLine());
+				}
+				catch (Exception exception)
+				{
+					// A file that is not a map is reported, and the map stays as it was.
+					this.battleFieldControler.ReadBackgroundCsvString(backgrounds);
+					WsLib.Forms.ExceptionBox.Show(exception);
+				}
+				finally
+				{
+					sr.Close();
+				}
 			}
 			// This runs even if the dialog was cancelled. In that case the current background is
 			// simply redisplayed or resent.
@@ -1434,7 +1453,7 @@ namespace OnlineRpg
 			}
 			else
 			{
-				this.formTimer.Hide();
+				this.formTimer.Close();
 				this.menuItemTimer.Checked = false;
 			}
 		}
@@ -1579,6 +1598,7 @@ namespace OnlineRpg
 				this.menuItemDisconnect.Enabled = true;
 				this.SetCharactorName(this.clientConnector.UserName);
 			}
+			formLogin.Dispose();
 		}
 
 		private void DisplayBattleField()
@@ -1586,8 +1606,11 @@ namespace OnlineRpg
 			// This draws straight onto the panel without keeping the image. Anything that
 			// invalidates the panel erases it until the Paint handler calls this again.
 			Graphics graphics = this.panelBattleField.CreateGraphics();
-			graphics.DrawImage(battleFieldControler.GetBitmap(), 0, 0);
+			Bitmap bitmap = battleFieldControler.GetBitmap();
+			graphics.DrawImage(bitmap, 0, 0);
 			graphics.Flush();
+			graphics.Dispose();
+			bitmap.Dispose();
 		}
 
 		private void UpdateFigure(object sender, DisplayBattleFieldEventArgs e)

@@ -18,7 +18,7 @@ namespace OnlineRpg.Log
                 // The file is opened in append mode and closed on every call, so earlier lines
                 // from the same day are kept.
                 StreamWriter writer = new StreamWriter(GetFileName(), true);
-                writer.WriteLine(String.Format("{0:hh:mm:ss}",
+                writer.WriteLine(String.Format("{0:HH:mm:ss}",
                     DateTime.Now) + " "
                     + message);
                 writer.Flush();

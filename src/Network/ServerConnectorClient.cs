@@ -69,6 +69,9 @@ namespace OnlineRpg.Network
 			listening = true;
 
 			MessageBuffer messageBuffer = new MessageBuffer();
+			// The decoder keeps the bytes of a character that is split between two reads.
+			Decoder decoder = Protocol.DefaultEncoding.GetDecoder();
+			char[] charBuffer = new char[Protocol.DefaultEncoding.GetMaxCharCount(readBuffer.Length)];
 
 			while(listening)
 			{
@@ -79,7 +82,16 @@ namespace OnlineRpg.Network
 					{
 						int numberOfBytesRead = networkStream.Read(readBuffer,0,tcpClient.ReceiveBufferSize);
 
-						messageBuffer.write(Protocol.DefaultEncoding.GetString(readBuffer,0,numberOfBytesRead));
+						int numberOfChars = decoder.GetChars(readBuffer,0,numberOfBytesRead,charBuffer,0);
+						messageBuffer.write(new string(charBuffer,0,numberOfChars));
+					}
+					else if(messageBuffer.isEmpty() && tcpClient.Client.Poll(0,SelectMode.SelectRead) && tcpClient.Available == 0)
+					{
+						// every command is handled and the socket is readable with no data: the
+						// client closed the connection without "EXT"
+						StopListening();
+						NotifySocketClosed();
+						break;
 					}
 
 					string command = messageBuffer.read();
@@ -108,8 +120,12 @@ namespace OnlineRpg.Network
 			if(networkStream.CanWrite)
 			{
 				byte[] bytes = Protocol.DefaultEncoding.GetBytes(message.ToCharArray());
-				networkStream.Write(bytes,0,bytes.Length);
-				networkStream.Flush();
+				// The client's own thread and the thread of a broadcast may write at once.
+				lock(networkStream)
+				{
+					networkStream.Write(bytes,0,bytes.Length);
+					networkStream.Flush();
+				}
 			}
 		}
 

@@ -6,6 +6,11 @@ namespace OnlineRpg.Network
     public sealed class ServerData
     {
         /// <summary>
+        /// Both properties lock on this object, not on the fields that they replace.
+        /// </summary>
+        private readonly object lockObject = new object();
+
+        /// <summary>
         /// Starts empty rather than null, so readers get an empty string before any command has
         /// arrived.
         /// </summary>
@@ -15,7 +20,7 @@ namespace OnlineRpg.Network
         {
             get
             {
-                lock (lastBfcCommand)
+                lock (lockObject)
                 {
                     return lastBfcCommand;
                 }
@@ -23,7 +28,7 @@ namespace OnlineRpg.Network
             }
             set
             {
-                lock (lastBfcCommand)
+                lock (lockObject)
                 {
                     lastBfcCommand = value;
                 }
@@ -39,14 +44,14 @@ namespace OnlineRpg.Network
         {
             get
             {
-                lock (lastBfbCommand)
+                lock (lockObject)
                 {
                     return lastBfbCommand;
                 }
             }
             set
             {
-                lock (lastBfbCommand)
+                lock (lockObject)
                 {
                     lastBfbCommand = value;
                 }
