@@ -1270,7 +1270,6 @@ namespace OnlineRpg
 			// Background tiles may be dropped anywhere on the panel.
 			if (IsDroppingBackground(e))
 			{
-				Point point = this.panelBattleField.PointToClient(new Point(e.X, e.Y));
 				e.Effect = DragDropEffects.Move;
 			}
 		}
