@@ -1093,8 +1093,7 @@ namespace OnlineRpg
 
 		private int GetDiceType()
 		{
-			// If no die-type button is checked, this falls back to the literal 4 rather than a
-			// Dice constant.
+			// If no die-type button is checked, a d4 is rolled.
 			if (this.radioButtonD4.Checked)
 				return OnlineRpg.Dice.Dice.d4;
 			else if (this.radioButtonD6.Checked)
@@ -1110,7 +1109,7 @@ namespace OnlineRpg
 			else if (this.radioButtonD100.Checked)
 				return OnlineRpg.Dice.Dice.d100;
 			else 
-				return 4;
+				return OnlineRpg.Dice.Dice.d4;
 		}
 
 		private int GetModifier()
