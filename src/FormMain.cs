@@ -381,7 +381,7 @@ namespace OnlineRpg
 			// 
 			this.menuItemFigures1.Index = 0;
 			this.menuItemFigures1.Text = "Figures Size1";
-			this.menuItemFigures1.Click += new System.EventHandler(this.menuItemFigures_Click);
+			this.menuItemFigures1.Click += new System.EventHandler(this.menuItemFigures1_Click);
 			// 
 			// menuItemFigures2
 			// 
@@ -1427,7 +1427,7 @@ namespace OnlineRpg
 		#endregion
 
 		#region Window open Events
-		private void menuItemFigures_Click(object sender, System.EventArgs e)
+		private void menuItemFigures1_Click(object sender, System.EventArgs e)
 		{
 			this.ShowFigures1();
 		}
