@@ -119,7 +119,7 @@ namespace OnlineRpg.Network
 
 			if(networkStream.CanWrite)
 			{
-				byte[] bytes = Protocol.DefaultEncoding.GetBytes(message.ToCharArray());
+				byte[] bytes = Protocol.DefaultEncoding.GetBytes(message);
 				// The client's own thread and the thread of a broadcast may write at once.
 				lock(networkStream)
 				{
